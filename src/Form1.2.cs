@@ -704,6 +704,180 @@ email+"  [E-mail]  ,case when len(adr__ewid.adr_Telefon)<9 then 'Brak lub zły t
 
         }
 
+        /// <summary>
+        /// Loads the clicked debtor's open documents with the same mode, days range and KFS rules as
+        /// the debtor list. The templates take the debtor as {@id@}, sent as a parameter.
+        /// </summary>
+        private void dgvNaglowki_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+                return;
+            String kfs = "";
+            String SQL4 = "";
+            tabela_Zapisz(dgvPozycje);
+            try
+            {
+                if (cbWspolpraca.Text == "Subiekt GT lub Rewizor GT")
+                {
+                    if (chKFS.Checked == true)
+                        kfs = ", 40 ";
+                    SQL4 = "SELECT CONVERT(bit, 0) AS Wybrane, nzf_NumerPelny Numer, nzf_Data [Data wystawienia], nzf_TerminPlatnosci [Termin płatności], case when nzf_Typ=40 then nzf_WartoscPierwotna*(-1) else nzf_WartoscPierwotna end [Wartość z dokumentu], case when nzf_Typ=40 then nzf_Wartosc*(-1) else nzf_Wartosc end [Pozostało do zapłaty], DATEDIFF(day, nzf_TerminPlatnosci, GETDATE()) [Dni po terminie] FROM nz__Finanse left join dok__Dokument on nzf_IdDokumentAuto = dok_Id left join sl_FormaPlatnosci on dok_PlatId = fp_Id where nzf_IdAdresu={@id@} and nzf_Typ in (39 {@kfs@}) and nzf_Wartosc>0 and (nzf_Typ=40 or (nzf_TerminPlatnosci<=GETDATE()-({@od@}) and nzf_TerminPlatnosci>GETDATE()-({@do@}))) and isnull(fp_Nazwa,'Brak') not like '%pobranie%' order by nzf_TerminPlatnosci";
+                }
+                if (cbWspolpraca.Text == "Subiekt NEXO lub Rewizor NEXO")
+                {
+                    if (chKFS.Checked == true)
+                        kfs = ", 2 ";
+                    SQL4 = richPozycje.Text;
+                }
+                if (cbWspolpraca.Text == "WF-MAG")
+                {
+                    if (chKFS.Checked == true)
+                        kfs = " ,'z'";
+                    SQL4 = richPozycjeWfmag.Text;
+                }
+                if (cbWspolpraca.Text == "CDN Optima")
+                {
+                    if (chKFS.Checked == true)
+                        kfs = " ,40";
+                    SQL4 = richPozycjeOptima.Text;
+                }
+                if (cbWspolpraca.Text == "Tryb samodzielny VeldaniaNEX")
+                {
+                    SQL4 = richPozycjeVeldaniaNEX.Text;
+                }
+                SQL4 = SQL4.Replace("{@id@}", "@id").Replace("{@kfs@}", kfs).Replace("{@od@}", "@od").Replace("{@do@}", "@do").Replace("{@firma@}", "@firma");
+                SqlConnection conn4 = new SqlConnection(ZrobTestConnString());
+                conn4.Open();
+                using (SqlDataAdapter sqlda4 = new SqlDataAdapter(SQL4, conn4))
+                {
+                    pozycjeTabela = new DataTable();
+                    sqlda4.SelectCommand.CommandTimeout = 0;
+                    sqlda4.SelectCommand.Parameters.AddWithValue("@id", dgvNaglowki.Rows[e.RowIndex].Cells["id"].Value);
+                    sqlda4.SelectCommand.Parameters.AddWithValue("@od", (int)liczbadni.Value);
+                    sqlda4.SelectCommand.Parameters.AddWithValue("@do", (int)liczbadniDo.Value);
+                    sqlda4.SelectCommand.Parameters.AddWithValue("@firma", Properties.Settings.Default.WfMagFirma);
+                    sqlda4.Fill(pozycjeTabela);
+                    dgvPozycje.DataSource = pozycjeTabela;
+                }
+                conn4.Close();
+                foreach (DataGridViewColumn column in dgvPozycje.Columns)
+                {
+                    if (column.Name != "Wybrane")
+                    {
+                        column.ReadOnly = true;
+                    }
+                }
+                dgvPozycje.Columns["Wybrane"].Width = 25;
+                dgvPozycje.Columns["Data wystawienia"].DefaultCellStyle.Format = "d";
+                dgvPozycje.Columns["Termin płatności"].DefaultCellStyle.Format = "d";
+                dgvPozycje.Columns["Wartość z dokumentu"].DefaultCellStyle.Format = "n2";
+                dgvPozycje.Columns["Pozostało do zapłaty"].DefaultCellStyle.Format = "n2";
+                dgvPozycje.Columns["Wartość z dokumentu"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dgvPozycje.Columns["Pozostało do zapłaty"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                tabela_odczyt(dgvPozycje);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Queues one reminder ("email" or "sms") for the debtor's row with the chosen template, or
+        /// for "Automat" (id 0) the active one whose day range holds the row's "MAX dni". The
+        /// document table holds the debtor's documents, only the ticked ones while
+        /// tabelaDokumentowRecznie is set.
+        /// </summary>
+        private void dodajWezwanie(DataGridViewRow r, string rodzaj)
+        {
+            if (!tabelaDokumentowRecznie)
+                dgvNaglowki_CellClick(dgvNaglowki, new DataGridViewCellEventArgs(0, r.Index));
+            tabelaDokumentowSumaAktualna = 0;
+            tabelaDokumentow = "<table border=\"1\" cellspacing=\"0\" cellpadding=\"3\"><tr>";
+            foreach (DataGridViewColumn k in dgvPozycje.Columns)
+            {
+                if (k.Name != "Wybrane")
+                    tabelaDokumentow += "<th>" + k.HeaderText + "</th>";
+            }
+            tabelaDokumentow += "</tr>";
+            foreach (DataGridViewRow p in dgvPozycje.Rows)
+            {
+                if (tabelaDokumentowRecznie && p.Cells["Wybrane"].Value.ToString() != "True")
+                    continue;
+                tabelaDokumentow += "<tr>";
+                foreach (DataGridViewColumn k in dgvPozycje.Columns)
+                {
+                    if (k.Name != "Wybrane")
+                        tabelaDokumentow += "<td>" + p.Cells[k.Index].FormattedValue + "</td>";
+                }
+                tabelaDokumentow += "</tr>";
+                tabelaDokumentowSumaAktualna += Convert.ToDecimal(p.Cells["Pozostało do zapłaty"].Value);
+            }
+            tabelaDokumentow += "</table>";
+
+            ComboBox szablon = rodzaj == "email" ? cbSzablony : cbSzablonySMS;
+            string temat = "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana";
+            string wiadomosc = "";
+            SqlConnection con = new SqlConnection(ZrobTestConnString());
+            con.Open();
+            select = " SELECT sz_temat, sz_wiadomosc FROM nex_email_szablony where sz_status='true' and sz_typ=@typ and @dni between sz_dni and sz_dniDO order by sz_priorytet";
+            if (Convert.ToInt64(szablon.SelectedValue) != 0)
+                select = " SELECT sz_temat, sz_wiadomosc FROM nex_email_szablony where sz_id=@id";
+            using (SqlDataAdapter sqlda = new SqlDataAdapter(select, con))
+            {
+                DataTable dt = new DataTable();
+                sqlda.SelectCommand.Parameters.AddWithValue("@typ", rodzaj == "email" ? "E" : "S");
+                sqlda.SelectCommand.Parameters.AddWithValue("@dni", r.Cells["MAX dni"].Value);
+                sqlda.SelectCommand.Parameters.AddWithValue("@id", Convert.ToInt64(szablon.SelectedValue));
+                sqlda.Fill(dt);
+                if (dt.Rows.Count > 0)
+                {
+                    temat = dt.Rows[0]["sz_temat"].ToString();
+                    wiadomosc = dt.Rows[0]["sz_wiadomosc"].ToString();
+                }
+            }
+            string zap = "declare @id numeric set @id = (select ISNULL( MAX(wia_id)+1,1) from [nex_email_wiadomosci])   INSERT INTO [nex_email_wiadomosci] ([wia_id],wia_typ,[wia_status],[wia_dataUtworzenia],[wia_dataWyslania],[wia_IloscProb],[wia_nazwa],wia_miasto,wia_ulica,[wia_email],wia_tel,[wia_temat],[wia_wiadomosc],[wia_dokumenty],[wia_dozaplaty],[wia_inne1],[wia_inne2],[wia_inne3],[wia_inne4],wia_idWiadomosci)  VALUES (@id,@typ,'N',@data,null,0,@nazwa,@miasto,@ulica,@email,@tel,@temat ,@wiadomosc,@dokumenty,@doZaplaty,'','','','',@idWiadomosci) ";
+            SqlCommand cmd = new SqlCommand(zap, con);
+            cmd.Parameters.AddWithValue("@typ", rodzaj);
+            cmd.Parameters.AddWithValue("@data", DateTime.Now.ToString("yyyyMMdd"));
+            cmd.Parameters.AddWithValue("@nazwa", r.Cells["Nazwa"].Value.ToString());
+            cmd.Parameters.AddWithValue("@miasto", r.Cells["miasto"].Value.ToString());
+            cmd.Parameters.AddWithValue("@ulica", r.Cells["ulica"].Value.ToString());
+            cmd.Parameters.AddWithValue("@email", r.Cells["E-mail"].Value.ToString());
+            cmd.Parameters.AddWithValue("@tel", r.Cells["Telefon"].Value.ToString());
+            cmd.Parameters.AddWithValue("@temat", temat);
+            cmd.Parameters.AddWithValue("@wiadomosc", wiadomosc);
+            cmd.Parameters.AddWithValue("@dokumenty", tabelaDokumentow);
+            cmd.Parameters.AddWithValue("@doZaplaty", tabelaDokumentowSumaAktualna.ToString());
+            cmd.Parameters.AddWithValue("@idWiadomosci", "" + Properties.Settings.Default.idWiadomosci);
+            cmd.ExecuteNonQuery();
+            con.Close();
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            dodajWezwanie(dgvNaglowki.CurrentRow, "email");
+            WiadomosciFiltr = "nowe";
+            wiadomosci(WiadomosciFiltr);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            int i = 0;
+            foreach (DataGridViewRow r in dgvNaglowki.Rows)
+            {
+                if (r.Cells["Wybrane"].Value.ToString() == "True")
+                {
+                    dodajWezwanie(r, "email");
+                    i++;
+                }
+            }
+            if (i == 0)
+                MessageBox.Show("Zaznacz firmy którym wygenerować wezwania");
+            WiadomosciFiltr = "nowe";
+            wiadomosci(WiadomosciFiltr);
+        }
+
 
        
     }

@@ -538,11 +538,172 @@ namespace program
                         //przez Veldania i serwer ftp centrum smsow
                         wyslijWezwaniaVeldaniaNexFtp(r, i);
                     }
+                    if (cbCentrumSMS.Text == "2")
+                    {
+                        wyslijWezwaniaSMS(r, i);
+                    }
                     i++;
                 }
             }
             WiadomosciFiltrSMS = "nowe";
             wiadomosciSMS(WiadomosciFiltrSMS);
+        }
+        /// <summary>
+        /// Sends one queued e-mail as button4_Click sends its test: in test mode only to the sender,
+        /// otherwise to the row's addresses with Bcc from wia_udw and, when chKopiaWiadomosci, the sender.
+        /// </summary>
+        bool wyslijWezwaniaEmail(DataGridViewRow r, int wyslano)
+        {
+            string tresc = r.Cells["wia_wiadomosc"].Value.ToString()
+                                       .Replace("{TabelaDokumentow}", r.Cells["wia_dokumenty"].Value.ToString())
+                                       .Replace("{WartoscRazem}", r.Cells["Do zapłaty"].Value.ToString())
+                                       .Replace("{Nr}", r.Cells["wia_id"].Value.ToString())
+                                       .Replace("{DataWystawienia}", r.Cells["dodano"].FormattedValue.ToString())
+                                       .Replace("{Platnik}", r.Cells["Nazwa"].Value.ToString())
+                                       .Replace("{Miasto}", r.Cells["miasto"].Value.ToString())
+                                       .Replace("{Ulica}", r.Cells["ulica"].Value.ToString());
+            try
+            {
+                System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage();
+                message.From = new System.Net.Mail.MailAddress(txtemail.Text, txtNazwa.Text.Trim());
+                if (checktest.Checked)
+                {
+                    message.To.Add(txtemail.Text);
+                }
+                else
+                {
+                    foreach (string adres in r.Cells["E-mail"].Value.ToString().Split(';'))
+                        if (adres.Trim() != "")
+                            message.To.Add(adres.Trim());
+                    foreach (string adres in r.Cells["UDW"].Value.ToString().Split(';'))
+                        if (adres.Trim() != "")
+                            message.Bcc.Add(adres.Trim());
+                    if (chKopiaWiadomosci.Checked)
+                        message.Bcc.Add(txtemail.Text);
+                }
+                message.Subject = r.Cells["temat"].Value.ToString();
+                message.IsBodyHtml = true;
+                message.Body = tresc;
+                System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(txtserwer.Text, Convert.ToInt32(txtport.Text));
+                if (checkedwymaga.Checked)
+                {
+                    client.UseDefaultCredentials = false;
+                    client.Credentials = new NetworkCredential(txtlogin.Text, txthaslo.Text);
+                    if (checkssl.Checked)
+                        client.EnableSsl = true;
+                }
+                client.Send(message);
+
+                wyslano++;
+                var w = new postep();
+                w.Text = "Wysłano: " + wyslano + " z " + dgvWiadomosci.Rows.Count;
+                btWyslij.Text = wyslano + "/" + dgvWiadomosci.Rows.Count;
+                this.Refresh();
+                w.lb1.Text = wyslano.ToString();
+                w.lb2.Text = dgvWiadomosci.Rows.Count.ToString();
+                if (trybAuto == "")
+                    w.ShowDialog();
+                SqlConnection con = new SqlConnection(ZrobTestConnString());
+                con.Open();
+                string zapisz = "  update  [nex_email_wiadomosci] set   [wia_status] ='W',[wia_dataWyslania]=@data,[wia_IloscProb] = [wia_IloscProb]+1 where wia_id=@wia_id";
+                SqlCommand cmd3 = new SqlCommand(zapisz, con);
+                cmd3.Parameters.AddWithValue("@data", DateTime.Now.ToString("yyyyMMdd"));
+                cmd3.Parameters.AddWithValue("@wia_id", r.Cells["wia_id"].Value);
+                cmd3.ExecuteNonQuery();
+                con.Close();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                SqlConnection cons = new SqlConnection(ZrobTestConnString());
+                cons.Open();
+                string zap = "  update  [nex_email_wiadomosci] set  [wia_IloscProb] = [wia_IloscProb]+1 where wia_id=@wia_id";
+                SqlCommand cmd = new SqlCommand(zap, cons);
+                cmd.Parameters.AddWithValue("@wia_id", r.Cells["wia_id"].Value);
+                cmd.ExecuteNonQuery();
+                cons.Close();
+                rBlad.Text += "\r\n--Błąd wysyłki e-mail: " + r.Cells["E-mail"].Value.ToString() + "\r\n" + ex.Message;
+                return false;
+            }
+        }
+        private void btWyslij_Click(object sender, EventArgs e)
+        {
+            int i = 0;
+            int bledy = 0;
+
+            wiadomosci("nowe");
+
+            foreach (DataGridViewRow r in dgvWiadomosci.Rows)
+            {
+                if (r.Cells["temat"].Value.ToString() != "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana" && r.Cells["E-mail"].Value.ToString() != "Brak e-maila" && r.Cells["E-mail"].Value.ToString() != "")
+                {
+                    if (wyslijWezwaniaEmail(r, i))
+                        i++;
+                    else
+                        bledy++;
+                }
+            }
+            if (bledy > 0)
+                MessageBox.Show("Nie wysłano wiadomości: " + bledy + ", opis w zakładce Błędy");
+            WiadomosciFiltr = "nowe";
+            wiadomosci(WiadomosciFiltr);
+        }
+        private void btWyslijWybrane_Click(object sender, EventArgs e)
+        {
+            if (WiadomosciFiltr != "nowe")
+            {
+                MessageBox.Show("Przejdź do folderu \"Do wysłania\" i tam zaznacz wiadomości");
+                return;
+            }
+
+            int lp = 0;
+            int bledy = 0;
+            foreach (DataGridViewRow row in dgvWiadomosci.Rows)
+            {
+                if (row.Cells["Wybrane"].Value.ToString() == "True" && row.Cells["temat"].Value.ToString() != "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana"
+                    && row.Cells["E-mail"].Value.ToString() != "Brak e-maila" && row.Cells["E-mail"].Value.ToString() != "")
+                {
+                    if (wyslijWezwaniaEmail(row, lp))
+                        lp++;
+                    else
+                        bledy++;
+                }
+            }
+            if (bledy > 0)
+                MessageBox.Show("Nie wysłano wiadomości: " + bledy + ", opis w zakładce Błędy");
+            WiadomosciFiltr = "nowe";
+            wiadomosci(WiadomosciFiltr);
+        }
+        private void bt_usun_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow r in dgvWiadomosci.Rows)
+            {
+                if (r.Cells["Wybrane"].Value.ToString() == "True")
+                {
+                    SqlConnection con = new SqlConnection(ZrobTestConnString());
+                    con.Open();
+                    SqlCommand cmd3 = new SqlCommand("delete from [nex_email_wiadomosci] where wia_id=@wia_id  ", con);
+                    cmd3.Parameters.AddWithValue("@wia_id", r.Cells["wia_id"].Value);
+                    cmd3.ExecuteNonQuery();
+                    con.Close();
+                }
+            }
+            wiadomosci(WiadomosciFiltr);
+        }
+        private void dgvWiadomosci_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            Podgląd okno = new Podgląd();
+            string dokument = dgvWiadomosci.CurrentRow.Cells["wia_wiadomosc"].Value.ToString()
+               .Replace("{TabelaDokumentow}", dgvWiadomosci.CurrentRow.Cells["wia_dokumenty"].Value.ToString())
+               .Replace("{WartoscRazem}", dgvWiadomosci.CurrentRow.Cells["Do zapłaty"].Value.ToString())
+               .Replace("{Nr}", dgvWiadomosci.CurrentRow.Cells["wia_id"].Value.ToString())
+               .Replace("{DataWystawienia}", dgvWiadomosci.CurrentRow.Cells["dodano"].FormattedValue.ToString())
+               .Replace("{Platnik}", dgvWiadomosci.CurrentRow.Cells["Nazwa"].Value.ToString())
+               .Replace("{Miasto}", dgvWiadomosci.CurrentRow.Cells["miasto"].Value.ToString())
+               .Replace("{Ulica}", dgvWiadomosci.CurrentRow.Cells["ulica"].Value.ToString());
+            okno.dokument = dokument;
+            okno.Text = "E-mail: " + dgvWiadomosci.CurrentRow.Cells["E-mail"].Value.ToString() + " / Temat: " + dgvWiadomosci.CurrentRow.Cells["temat"].Value.ToString();
+            okno.ShowDialog();
         }
         private void dgvNaglowki_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {

@@ -41,7 +41,9 @@ namespace program
                     if (cbCentrumSMS.Text == "0")
                         wyslijWezwaniaSMSApi(row, lp);
                     else if (cbCentrumSMS.Text == "1")
-                        wyslijWezwaniaAcomNexFtp(row, lp);
+                        wyslijWezwaniaVeldaniaNexFtp(row, lp);
+                    else if (cbCentrumSMS.Text == "2")
+                        wyslijWezwaniaSMS(row, lp);
                     
                     lp++;
                 }
@@ -493,6 +495,42 @@ namespace program
         private void liOdznaczPozycje_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             odznacz(dgvPozycje);
+        }
+
+        private void liZaznacz_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            zaznacz(dgvNaglowki);
+        }
+
+        private void liOdznacz_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            odznacz(dgvNaglowki);
+        }
+
+        private void liZaznaczWiad_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            zaznacz(dgvWiadomosci);
+        }
+
+        private void liOdznaczWiad_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            odznacz(dgvWiadomosci);
+        }
+
+        private void zaznacz(DataGridView dgv)
+        {
+            foreach (DataGridViewRow r in dgv.Rows)
+            {
+                r.Cells["Wybrane"].Value = true;
+            }
+        }
+
+        private void odznacz(DataGridView dgv)
+        {
+            foreach (DataGridViewRow r in dgv.Rows)
+            {
+                r.Cells["Wybrane"].Value = false;
+            }
         }
         private void cbWspolpraca_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -82,6 +82,62 @@ namespace program
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Restores the window and fills each control from the setting that buttonZapisz_Click_1
+        /// saves it to, then loads the lists. A database error is shown, and the settings tabs stay
+        /// usable.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            if (Properties.Settings.Default.w > 0)
+            {
+                Location = Properties.Settings.Default.locaton;
+                Width = Properties.Settings.Default.w;
+                Height = Properties.Settings.Default.h;
+            }
+            txtUser.Text = Properties.Settings.Default.User;
+            txtPassword.Text = Properties.Settings.Default.Password;
+            txtserver1.Text = Properties.Settings.Default.server1;
+            checkBox1.Checked = Properties.Settings.Default.Autoryzacja;
+            txtbaza.Text = Properties.Settings.Default.baza;
+            txtserwer.Text = Properties.Settings.Default.user2;
+            txtlogin.Text = Properties.Settings.Default.password2;
+            txtNazwa.Text = Properties.Settings.Default.nazwaWyswietlana;
+            txtemail.Text = Properties.Settings.Default.server2;
+            checkedwymaga.Checked = Properties.Settings.Default.autoryzacja2;
+            txthaslo.Text = Properties.Settings.Default.baza2;
+            txtport.Text = Properties.Settings.Default.server3;
+            checkssl.Checked = Properties.Settings.Default.autoryzacja3;
+            chKopiaWiadomosci.Checked = Properties.Settings.Default.kopiaWiadomosci;
+            cbCentrumSMS.Text = Properties.Settings.Default.centrumSms;
+            textLoginSMS.Text = Properties.Settings.Default.loginSMS;
+            textHasloSMS.Text = Properties.Settings.Default.hasloSMS;
+            textECOsms.Text = Properties.Settings.Default.ECOsms;
+            textTelSMS.Text = Properties.Settings.Default.telSMS;
+            chSkype.Checked = Properties.Settings.Default.skype;
+            cbWspolpraca.Text = Properties.Settings.Default.wspolpraca;
+            textIdWiadomosci.Text = Properties.Settings.Default.idWiadomosci;
+            licencja.Text = Properties.Settings.Default.licencja_s;
+            liczbadni.Value = Properties.Settings.Default.liczbadni_s;
+            liczbadniDo.Value = Properties.Settings.Default.liczbadni_sDo;
+            chKFS.Checked = Properties.Settings.Default.odejmujKFS;
+            chZlyEmail.Checked = Properties.Settings.Default.zlyEmail;
+            chZlyTel.Checked = Properties.Settings.Default.zlyTelefon;
+            chEmailHandlowy.Checked = Properties.Settings.Default.emailHandlowyWezwania;
+            try
+            {
+                szablony();
+                btLista_Click(null, null);
+                wiadomosci(WiadomosciFiltr);
+                wiadomosciSMS(WiadomosciFiltrSMS);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            uruchamiam = false;
+        }
+
         private TabControl tabControl1;
         private TabPage tabPage1;
         private TabPage tabPage2;

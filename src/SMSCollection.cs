@@ -13,17 +13,28 @@ namespace program
         private const string EMPTY_DISPOSITION_XML = "<dispositions></dispositions>";
         private static SMSCollection _instance;
 
+        private static string DataFile
+        {
+            get { return Path.Combine(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "program"), "dispositions.xml"); }
+        }
+
         private void SaveDataFile(string xml)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(DataFile));
+            File.WriteAllText(DataFile, xml);
         }
         private string ReadDataFile()
         {
             try
             {
-                return string.Empty;
+                return File.ReadAllText(DataFile);
             }
             catch (FileNotFoundException)
             {                
+                return null;
+            }
+            catch (DirectoryNotFoundException)
+            {
                 return null;
             }
         }
