@@ -670,7 +670,7 @@ email+"  [E-mail]  ,case when len(adr__ewid.adr_Telefon)<9 then 'Brak lub zły t
                 catch
                 { 
                 }
-                dgvNaglowki.Columns["miasto"].Visible = false;
+                dgvNaglowki.Columns[naglowkiTabela.Columns["miasto"].ColumnName].Visible = false;
                 dgvNaglowki.Columns["ulica"].Visible = false;
                 // Set before tabela_odczyt, so a stored width for this column overrides 25.
                 dgvNaglowki.Columns["Wybrane"].Width = 25;

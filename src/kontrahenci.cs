@@ -376,8 +376,8 @@ namespace program
                     dgvKontrahenci.DataSource = dt;
                     // Every query must return columns named id, adr_id and Wybrane, or these lines
                     // throw and the error is shown in the message box.
-                    dgvKontrahenci.Columns["id"].Visible = false;
-                    dgvKontrahenci.Columns["adr_id"].Visible = false;
+                    dgvKontrahenci.Columns[dt.Columns["id"].ColumnName].Visible = false;
+                    dgvKontrahenci.Columns[dt.Columns["adr_id"].ColumnName].Visible = false;
                     dgvKontrahenci.Columns["Wybrane"].Width = 25;
 
                     // In "szablony" mode one partner is chosen instead of ticked, so the tick
