@@ -548,13 +548,9 @@ namespace program
             WiadomosciFiltrSMS = "nowe";
             wiadomosciSMS(WiadomosciFiltrSMS);
         }
-        /// <summary>
-        /// Sends one queued e-mail as button4_Click sends its test: in test mode only to the sender,
-        /// otherwise to the row's addresses with Bcc from wia_udw and, when chKopiaWiadomosci, the sender.
-        /// </summary>
-        bool wyslijWezwaniaEmail(DataGridViewRow r, int wyslano)
+        string trescEmail(DataGridViewRow r)
         {
-            string tresc = r.Cells["wia_wiadomosc"].Value.ToString()
+            return r.Cells["wia_wiadomosc"].Value.ToString()
                                        .Replace("{TabelaDokumentow}", r.Cells["wia_dokumenty"].Value.ToString())
                                        .Replace("{WartoscRazem}", r.Cells["Do zapłaty"].Value.ToString())
                                        .Replace("{Nr}", r.Cells["wia_id"].Value.ToString())
@@ -562,6 +558,13 @@ namespace program
                                        .Replace("{Platnik}", r.Cells["Nazwa"].Value.ToString())
                                        .Replace("{Miasto}", r.Cells["miasto"].Value.ToString())
                                        .Replace("{Ulica}", r.Cells["ulica"].Value.ToString());
+        }
+        /// <summary>
+        /// Sends one queued e-mail as button4_Click sends its test: in test mode only to the sender,
+        /// otherwise to the row's addresses with Bcc from wia_udw and, when chKopiaWiadomosci, the sender.
+        /// </summary>
+        bool wyslijWezwaniaEmail(DataGridViewRow r, int wyslano)
+        {
             try
             {
                 System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage();
@@ -583,7 +586,7 @@ namespace program
                 }
                 message.Subject = r.Cells["temat"].Value.ToString();
                 message.IsBodyHtml = true;
-                message.Body = tresc;
+                message.Body = trescEmail(r);
                 System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(txtserwer.Text, Convert.ToInt32(txtport.Text));
                 if (checkedwymaga.Checked)
                 {
@@ -693,15 +696,7 @@ namespace program
         private void dgvWiadomosci_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             Podgląd okno = new Podgląd();
-            string dokument = dgvWiadomosci.CurrentRow.Cells["wia_wiadomosc"].Value.ToString()
-               .Replace("{TabelaDokumentow}", dgvWiadomosci.CurrentRow.Cells["wia_dokumenty"].Value.ToString())
-               .Replace("{WartoscRazem}", dgvWiadomosci.CurrentRow.Cells["Do zapłaty"].Value.ToString())
-               .Replace("{Nr}", dgvWiadomosci.CurrentRow.Cells["wia_id"].Value.ToString())
-               .Replace("{DataWystawienia}", dgvWiadomosci.CurrentRow.Cells["dodano"].FormattedValue.ToString())
-               .Replace("{Platnik}", dgvWiadomosci.CurrentRow.Cells["Nazwa"].Value.ToString())
-               .Replace("{Miasto}", dgvWiadomosci.CurrentRow.Cells["miasto"].Value.ToString())
-               .Replace("{Ulica}", dgvWiadomosci.CurrentRow.Cells["ulica"].Value.ToString());
-            okno.dokument = dokument;
+            okno.dokument = trescEmail(dgvWiadomosci.CurrentRow);
             okno.Text = "E-mail: " + dgvWiadomosci.CurrentRow.Cells["E-mail"].Value.ToString() + " / Temat: " + dgvWiadomosci.CurrentRow.Cells["temat"].Value.ToString();
             okno.ShowDialog();
         }

@@ -77,12 +77,12 @@ namespace program.Tests
             Assert.AreEqual(2, Properties.Settings.Default.maxUdw);
         }
 
-        [TestCase("gt", "Subiekt GT lub Rewizor GT")]
-        [TestCase("nexo", "Subiekt NEXO lub Rewizor NEXO")]
-        [TestCase("wfmag", "WF-MAG")]
-        [TestCase("optima", "CDN Optima")]
-        [TestCase("samodzielny", "Tryb samodzielny VeldaniaNEX")]
-        public void J14_PickerFiltersNarrowTheList(string probka, string tryb)
+        [TestCase("gt", "Subiekt GT lub Rewizor GT", "Delta 8990")]
+        [TestCase("nexo", "Subiekt NEXO lub Rewizor NEXO", "Delta Wroc")]
+        [TestCase("wfmag", "WF-MAG", "Delta 8990")]
+        [TestCase("optima", "CDN Optima", "Delta 8990")]
+        [TestCase("samodzielny", "Tryb samodzielny VeldaniaNEX", "Delta 8990")]
+        public void J14_PickerFiltersNarrowTheList(string probka, string tryb, string szukaj)
         {
             string baza = T.Baza(probka);
             T.Ustaw(baza, tryb);
@@ -95,7 +95,7 @@ namespace program.Tests
                 grupa.SelectedIndex = grupa.FindStringExact("Hurt");
                 T.Wywolaj(k, "btSzukaj_Click");
                 Assert.AreEqual("Alfa Sp. z o.o., Delta Usługi", nazwy());
-                T.Pole<TextBox>(k, "textSzukaj").Text = "Delta Usł";
+                T.Pole<TextBox>(k, "textSzukaj").Text = szukaj;
                 T.Wywolaj(k, "btSzukaj_Click");
                 Assert.AreEqual("Delta Usługi", nazwy());
                 grupa.SelectedIndex = 0;

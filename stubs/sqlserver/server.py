@@ -1,5 +1,5 @@
 # Stand-in for SQL Server (this project's tests/runs): a TDS 7.4 server on 127.0.0.1:1433 over sqlite3 (tsql.py).
-# Run: /usr/bin/python3 stubs/sqlserver/server.py [--data DIR]; database X = DIR/x.db, made from sql/*.sql + seed/<X up to '-'>.sql.
+# Run: /usr/bin/python3 stubs/sqlserver/server.py [--data DIR]; database X = DIR/x.db, made from sql/*.sql + seed/wspolne.sql + seed/<X up to '-'>.sql.
 import os, re, sys, glob, struct, socketserver, threading, traceback, datetime as dt
 from decimal import Decimal
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -31,7 +31,7 @@ def opendb(name):
             if os.path.exists(tmp): os.remove(tmp)
             db = Database(tmp)
             if key != 'master':
-                for f in sorted(glob.glob(os.path.join(HERE, '..', '..', 'sql', '*.sql'))) + [seed]:
+                for f in sorted(glob.glob(os.path.join(HERE, '..', '..', 'sql', '*.sql'))) + [os.path.join(HERE, 'seed', 'wspolne.sql'), seed]:
                     try: db.execute(open(f, encoding='utf-8-sig').read())
                     except Exception as e: raise SqlError('%s: %s' % (os.path.basename(f), e))
             db.con.close()
