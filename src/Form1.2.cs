@@ -848,7 +848,7 @@ email+"  [E-mail]  ,case when len(adr__ewid.adr_Telefon)<9 then 'Brak lub zły t
             cmd.Parameters.AddWithValue("@temat", temat);
             cmd.Parameters.AddWithValue("@wiadomosc", wiadomosc);
             cmd.Parameters.AddWithValue("@dokumenty", tabelaDokumentow);
-            cmd.Parameters.AddWithValue("@doZaplaty", tabelaDokumentowSumaAktualna.ToString());
+            cmd.Parameters.AddWithValue("@doZaplaty", tabelaDokumentowSumaAktualna.ToString("n2"));
             cmd.Parameters.AddWithValue("@idWiadomosci", "" + Properties.Settings.Default.idWiadomosci);
             cmd.ExecuteNonQuery();
             con.Close();
