@@ -631,25 +631,8 @@ namespace program
         }
         private void btWyslij_Click(object sender, EventArgs e)
         {
-            int i = 0;
-            int bledy = 0;
-
             wiadomosci("nowe");
-
-            foreach (DataGridViewRow r in dgvWiadomosci.Rows)
-            {
-                if (r.Cells["temat"].Value.ToString() != "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana" && r.Cells["E-mail"].Value.ToString() != "Brak e-maila" && r.Cells["E-mail"].Value.ToString() != "")
-                {
-                    if (wyslijWezwaniaEmail(r, i))
-                        i++;
-                    else
-                        bledy++;
-                }
-            }
-            if (bledy > 0)
-                MessageBox.Show("Nie wysłano wiadomości: " + bledy + ", opis w zakładce Błędy");
-            WiadomosciFiltr = "nowe";
-            wiadomosci(WiadomosciFiltr);
+            wyslijEmaile(false);
         }
         private void btWyslijWybrane_Click(object sender, EventArgs e)
         {
@@ -658,12 +641,19 @@ namespace program
                 MessageBox.Show("Przejdź do folderu \"Do wysłania\" i tam zaznacz wiadomości");
                 return;
             }
-
+            wyslijEmaile(true);
+        }
+        /// <summary>
+        /// Sends the listed e-mails (only the ticked ones when zaznaczone), skipping those without a
+        /// template or an address, and tells how many failed.
+        /// </summary>
+        void wyslijEmaile(bool zaznaczone)
+        {
             int lp = 0;
             int bledy = 0;
             foreach (DataGridViewRow row in dgvWiadomosci.Rows)
             {
-                if (row.Cells["Wybrane"].Value.ToString() == "True" && row.Cells["temat"].Value.ToString() != "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana"
+                if ((!zaznaczone || row.Cells["Wybrane"].Value.ToString() == "True") && row.Cells["temat"].Value.ToString() != "Brak szablonu dla zakresu przeterminowania. Wiadomość nie zostanie wysłana"
                     && row.Cells["E-mail"].Value.ToString() != "Brak e-maila" && row.Cells["E-mail"].Value.ToString() != "")
                 {
                     if (wyslijWezwaniaEmail(row, lp))
