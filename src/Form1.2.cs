@@ -327,14 +327,12 @@ namespace program
 
         private void btZapiszLic_Click(object sender, EventArgs e)
         {
-                // The licence text is set in memory before parsing. On failure it is not saved
-                // here, but any later Save() elsewhere would persist it.
-                Properties.Settings.Default.licencja_s = licencja.Text;
             try
             {
                 // The licence must parse as Int64. On failure nipliczba falls back to 1 and the
                 // field is cleared.
                 nipliczba = Int64.Parse(licencja.Text);
+                Properties.Settings.Default.licencja_s = licencja.Text;
                 Properties.Settings.Default.Save();
                 MessageBox.Show("Uruchom ponownie program", "Licencja");
                 System.Windows.Forms.Application.Exit();
@@ -366,7 +364,17 @@ namespace program
             }
         }
 
-     
+        // The SMS list is filled when its tab is first shown: a grid filled on a page never shown
+        // gets its columns generated again when the page appears, losing what was set on them.
+        private void tabControl2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl2.SelectedTab == tabPage6)
+            {
+                tabControl2.SelectedIndexChanged -= tabControl2_SelectedIndexChanged;
+                wiadomosciSMS(WiadomosciFiltrSMS);
+            }
+        }
+
         #region SMS
 
 

@@ -500,7 +500,8 @@ namespace program
                 DateTime datasms = DateTime.Now;
                 string datasms1 = datasms.ToString("yyyyMMdd");
                 string U = "W";
-                string zapisz = "  update  [nex_email_wiadomosci] set   [wia_status] ='" + U + "',[wia_dataWyslania]='" + datasms1 + "',[wia_IloscProb] = [wia_IloscProb]+1 where wia_id=@wia_id";
+                string zapisz = "  update  [nex_email_wiadomosci] set   [wia_status] ='" + U + "',[wia_dataWyslania]='" + datasms1 + "',[wia_IloscProb] = [wia_IloscProb]+1 where wia_id=@wia_id"
+                + " update  nex_wyp_harmonogramSMS set   [hs_status] ='" + U + "',[hs_datawyslania]='" + datasms1 + "',[hs_prob] = [hs_prob]+1 where hs_id+1000000=@wia_id";
                 SqlCommand cmd3 = new SqlCommand(zapisz, con);
                 cmd3.Parameters.AddWithValue("@wia_id", r.Cells["wia_id"].Value);
                 cmd3.ExecuteNonQuery();

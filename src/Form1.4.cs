@@ -125,6 +125,9 @@ namespace program
                     Stream dataStream = response.GetResponseStream();
                     StreamReader reader = new StreamReader(dataStream);
                     string[] lines = reader.ReadToEnd().Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                    reader.Close();
+                    dataStream.Close();
+                    response.Close();
                     string[] parameters = lines[0].Split(';');
                     string adresIpSmartfona = parameters[0];
                     string port = parameters[1];

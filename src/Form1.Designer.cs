@@ -1006,6 +1006,7 @@ namespace program
             this.tabControl2.Location = new System.Drawing.Point(3, 391);
             this.tabControl2.Name = "tabControl2";
             this.tabControl2.Size = new System.Drawing.Size(1160, 400);
+            this.tabControl2.SelectedIndexChanged += new System.EventHandler(this.tabControl2_SelectedIndexChanged);
             // 
             // tabPage5
             // 

@@ -129,7 +129,6 @@ namespace program
                 szablony();
                 btLista_Click(null, null);
                 wiadomosci(WiadomosciFiltr);
-                wiadomosciSMS(WiadomosciFiltrSMS);
             }
             catch (Exception ex)
             {

@@ -29,6 +29,7 @@ namespace program.Tests
             Properties.Settings.Default.hasloSMS = "tajne";
             Properties.Settings.Default.telSMS = "601000111";
             f = T.Otworz();
+            T.Pole<TabControl>(f, "tabControl2").SelectedTab = T.Pole<TabPage>(f, "tabPage6");
         }
 
         [TearDown]
@@ -140,6 +141,7 @@ namespace program.Tests
             Assert.AreEqual(2, nowe.Length);
             Assert.IsTrue(nowe.Any(l => l.EndsWith(";501234567;Odbiorca 4: do zapłaty 100.00 zł.")));
             Assert.AreEqual("W", Status(4));
+            Assert.AreEqual("W", T.Sql(baza, "select hs_status from nex_wyp_harmonogramSMS where hs_id=1").Rows[0][0]);
             StringAssert.StartsWith("jan;tajne;8", File.ReadAllText(Serwis + "accounts.txt"));
         }
 
@@ -160,8 +162,11 @@ namespace program.Tests
             T.Pole<ComboBox>(f, "cbCentrumSMS").Text = "1";
             T.Wywolaj(f, "btTestSMS_Click");
             StringAssert.EndsWith("601000111|Wiadomość testowa NewsNEX", File.ReadAllText(Bramka + "telefon.txt").TrimEnd());
+            File.WriteAllText(Bramka + "telefon.txt", "");
+            T.Wywolaj(f, "btTestSMS_Click");
+            StringAssert.EndsWith("601000111|Wiadomość testowa NewsNEX", File.ReadAllText(Bramka + "telefon.txt").TrimEnd());
             T.Wywolaj(f, "liKupSMS2_LinkClicked");
-            Assert.AreEqual("Stan konta SMS. Pozostało: 499", T.Komunikaty.Last());
+            Assert.AreEqual("Stan konta SMS. Pozostało: 498", T.Komunikaty.Last());
         }
     }
 }

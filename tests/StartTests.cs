@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -25,7 +26,6 @@ namespace program.Tests
                 Assert.AreEqual("Subiekt GT lub Rewizor GT", T.Pole<ComboBox>(f, "cbWspolpraca").Text);
                 Assert.Greater(T.Pole<DataGridView>(f, "dgvNaglowki").Rows.Count, 0);
                 Assert.Greater(T.Pole<DataGridView>(f, "dgvWiadomosci").Rows.Count, 0);
-                Assert.Greater(T.Pole<DataGridView>(f, "dgvWiadomosciSMS").Rows.Count, 0);
                 Assert.Greater(T.Pole<ComboBox>(f, "cbSzablony").Items.Count, 1);
                 CollectionAssert.IsEmpty(T.Komunikaty);
             }
@@ -56,7 +56,6 @@ namespace program.Tests
                 T.Wywolaj(f, "btZapiszLic_Click");
                 CollectionAssert.AreEqual(new[] { "Tylko Cyfry" }, T.Komunikaty);
                 Assert.AreEqual("", licencja.Text);
-                Properties.Settings.Default.Reload();
                 Assert.AreEqual("", Properties.Settings.Default.licencja_s);
 
                 licencja.Text = "5761184016";
@@ -69,9 +68,16 @@ namespace program.Tests
         [Test]
         public void J16_WindowPlaceSavedOnCloseAndRestored()
         {
-            T.Ustaw("master");
+            T.Ustaw(T.Baza("gt"));
+            Properties.Settings.Default.TabelaWiadomosciSMS = string.Join(";", Enumerable.Range(50, 19)) + ";";
             using (var f = T.Otworz())
             {
+                T.Pole<TabControl>(f, "tabControl2").SelectedTab = T.Pole<TabPage>(f, "tabPage6");
+                Application.DoEvents();
+                var sms = T.Pole<DataGridView>(f, "dgvWiadomosciSMS").Columns.Cast<DataGridViewColumn>();
+                CollectionAssert.AreEqual(new[] { "Wybrane", "Status", "Dodano", "Termin", "Wysłano", "Prób", "Nazwa", "Telefon", "Temat" },
+                    sms.Where(c => c.Visible).Select(c => c.Name));
+                CollectionAssert.AreEqual(Enumerable.Range(50, 19), sms.Select(c => c.Width));
                 f.Location = new Point(40, 30);
                 f.Size = new Size(1100, 820);
                 f.Close();
