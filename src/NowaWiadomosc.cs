@@ -100,6 +100,7 @@ namespace program
 				string selectCommandText = " SELECT  [sz_id] ,[sz_status] ,[sz_priorytet] ,[sz_dni],sz_dnido ,[sz_nazwa] ,[sz_wiadomosc],sz_temat ,[sz_inne1] ,[sz_inne2] ,[sz_inne3] ,[sz_inne4]  FROM nex_email_szablony where sz_id=@sz_id";
 				SqlConnection sqlConnection = new SqlConnection(this.polacz);
 				sqlConnection.Open();
+				using (sqlConnection)
 				using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(selectCommandText.ToString(), sqlConnection))
 				{
 					DataTable dataTable = new DataTable();

@@ -28,9 +28,11 @@ namespace program
             // Convert the input string to a byte array and compute the hash.
             byte[] data = System.Text.Encoding.ASCII.GetBytes(str);
             
-            MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] hash = md5.ComputeHash(data);
-            return ByteArrayToString(hash);
+            using (MD5 md5 = new MD5CryptoServiceProvider())
+            {
+                byte[] hash = md5.ComputeHash(data);
+                return ByteArrayToString(hash);
+            }
         }
 
         private string ByteArrayToString(byte[] tmpHash)

@@ -78,8 +78,14 @@ namespace program
 
         public void Remove(int messageId)
         {
+            string xml = ReadDataFile();
+            // Null or empty stored data holds no message, so there is nothing to remove.
+            if (string.IsNullOrEmpty(xml))
+            {
+                return;
+            }
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml(ReadDataFile());
+            doc.LoadXml(xml);
             // The message is matched on its id child element, with the number inserted into the
             // XPath.
             XmlNode message = doc.DocumentElement.SelectSingleNode(string.Format("disposition/messages/message[id={0}]", messageId));

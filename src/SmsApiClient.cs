@@ -28,7 +28,7 @@ namespace program
             get 
             {
                 string retVal = "https://api.sms-service.example";
-                System.IO.Stream strm = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("serwis.configuration.xml");
+                using (System.IO.Stream strm = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("serwis.configuration.xml"))
                 try
                 {
                     System.Xml.XmlDocument doc = new XmlDocument();
@@ -153,6 +153,7 @@ namespace program
             switch(statusString.ToLower())
             {
                 case "errored": return MessageStateEnum.Errored;
+                case "queued":
                 case "queried": return MessageStateEnum.Queried;
                 case "sent": return MessageStateEnum.Sent;
             }
@@ -195,8 +196,8 @@ namespace program
                     {
                         sentMessages[key].IsSent = false;
                     }
+                    sentMessages[key].Id = messageNode["id"].InnerText;
                 }
-                sentMessages[key].Id = messageNode["id"].InnerText;
             }
         
             return ToList(sentMessages.Values);
@@ -301,15 +302,17 @@ namespace program
                 string tempString = null;
                 int count = 0;
                 byte[] buffer = new byte[8192];
+                char[] chars = new char[8192];
+                Decoder decoder = Encoding.UTF8.GetDecoder();
 
                 do
                 {
                     count = str.Read(buffer, 0, buffer.Length);
                     if (count != 0)
                     {
-                        // ASCII is one byte per character, so splitting at buffer edges cannot
-                        // break a character. Any byte above 127 becomes '?'.
-                        tempString = Encoding.ASCII.GetString(buffer, 0, count);
+                        // The decoder keeps a UTF-8 character split at a buffer edge until the
+                        // rest of its bytes arrive.
+                        tempString = new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
                         sb.Append(tempString);
                     }
                 }
@@ -347,12 +350,14 @@ namespace program
                 string tempString = null;
                 int count = 0;
                 byte[] buffer = new byte[8192];
+                char[] chars = new char[8192];
+                Decoder decoder = Encoding.UTF8.GetDecoder();
                 do
                 {
                     count = str.Read(buffer, 0, buffer.Length);
                     if (count != 0)
                     {
-                        tempString = Encoding.ASCII.GetString(buffer, 0, count);
+                        tempString = new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
                         sb.Append(tempString);
                     }
                 }

@@ -28,17 +28,17 @@ namespace program
 
         /// <summary>
         /// Fills the filter lists for the configured system, then loads partners. Any failure while
-        /// filling is swallowed and kh() still runs.
+        /// filling is shown and kh() still runs.
         /// </summary>
         private void kontrahenci_Load(object sender, EventArgs e)
         {
             #region cboxprogram
+            SqlConnection cnn = new SqlConnection(polacz);
             try
             {
                 // Restored before kh() runs, because kh() reads Checked to pick the e-mail column.
                 chEmailHandlowy.Checked = Properties.Settings.Default.emailHandlowy;
 
-                SqlConnection cnn = new SqlConnection(polacz);
                 cnn.Open();
 
                 // The sentinel rows are -1 " (Brak)" for partners with no group and 0 "
@@ -150,13 +150,12 @@ namespace program
                     }
                 }
 
-
-                cnn.Close();
-                
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
+            cnn.Close();
             #endregion cboxprogram
 
             kh();

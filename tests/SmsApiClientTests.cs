@@ -20,6 +20,10 @@ namespace program.Tests
         [Test]
         public void J15_SendKeepsReplyQueriesAndRemoves()
         {
+            string dyspozycje = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "program", "dispositions.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(dyspozycje));
+            File.WriteAllText(dyspozycje, "");
+            SMSCollection.Instance.Remove(1);
             Assert.AreEqual(5, klient.GetCredits());
             Assert.AreEqual("2", klient.RetrieveLength(new string('a', 161)));
             var wynik = klient.SendSms(new List<SMSItem> { new SMSItem { Phone = "501234567", Message = "Zapłać" }, new SMSItem { Phone = "601234567", Message = "Zapłać" } });
@@ -27,6 +31,7 @@ namespace program.Tests
             Assert.AreEqual(3, klient.GetCredits());
             int dyspozycja = SMSCollection.Instance.GetDispositionIds().Last();
             Assert.IsTrue(klient.Query(dyspozycja).All(i => i.Status == MessageStateEnum.Sent));
+            Assert.AreEqual(MessageStateEnum.Queried, T.Wywolaj(klient, "GetStatusValue", "queued"));
 
             SMSCollection.Instance.Remove(int.Parse(wynik[0].Id));
             CollectionAssert.Contains(SMSCollection.Instance.GetDispositionIds(), dyspozycja);

@@ -35,7 +35,7 @@ def error(fails):
 
 class H(BaseHTTPRequestHandler):
     def reply(self, code, text, ctype='text/plain'):
-        b = text.encode('ascii', 'replace')
+        b = text.encode('utf-8')
         self.send_response(code)
         self.send_header('Content-Type', ctype)
         self.send_header('Content-Length', str(len(b)))
