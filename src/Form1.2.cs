@@ -437,6 +437,7 @@ namespace program
 
                 SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                 conn3.Open();
+                using (conn3)
                 using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL9.ToString(), conn3))
                 {
                     DataTable ds9 = new DataTable();
@@ -514,6 +515,7 @@ namespace program
 
                     SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                     conn3.Open();
+                    using (conn3)
                     using (SqlDataAdapter sqlda3 = new SqlDataAdapter(zapytanie.ToString(), conn3))
                 {
                     DataTable ds3 = new DataTable();
@@ -648,6 +650,7 @@ email+"  [E-mail]  ,case when len(adr__ewid.adr_Telefon)<9 then 'Brak lub zły t
                 }
                 SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                 conn3.Open();
+                using (conn3)
                 using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL3.ToString(), conn3))
                 {
                     // The field is replaced on every run, so other code reading naglowkiTabela

@@ -40,7 +40,7 @@ namespace program
                 message = new System.Net.Mail.MailMessage();
                 message.From = addressForm;
                 message.To.Add(txtemail.Text);
-                if (!checktest.Enabled)
+                if (!checktest.Checked)
                     message.Bcc.Add("kopia@vendor.example");
                 message.Subject = "Wiadomość testowa wezwań do zapłaty";
                 message.IsBodyHtml = true;
@@ -57,6 +57,8 @@ namespace program
                 }
                 client.Timeout = 999999999;
                 client.Send(message);
+                message.Dispose();
+                client.Dispose();
                 MessageBox.Show("Wysłano");
             }
             catch (Exception ex)
@@ -190,7 +192,7 @@ namespace program
             {
                 using (WebClient client = new WebClient())
                 {
-                    client.Credentials = new System.Net.NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                    client.Credentials = new System.Net.NetworkCredential(Properties.Settings.Default.loginFtp, Properties.Settings.Default.hasloFtp);
                     client.UploadFile("ftp://pliki.vendor.example/dowyslania/" + nazwaPliku, "STOR", System.IO.Path.GetTempPath() + nazwaPliku);
                     //zapisz stan konta
                     if (System.Text.RegularExpressions.Regex.IsMatch(tresc, "ą|ć|ę|ł|ń|ó|ś|ź|ż|Ą|Ć|Ę|Ł|Ń|Ó|Ś|Ź|Ż"))
@@ -281,9 +283,10 @@ namespace program
                     btWyslijSMS.Text = wyslano + "/" + dgvWiadomosciSMS.Rows.Count;
                     this.Refresh();
                     w.lb1.Text = wyslano.ToString();
-                    w.lb2.Text = dgvWiadomosci.Rows.Count.ToString();
+                    w.lb2.Text = dgvWiadomosciSMS.Rows.Count.ToString();
                     if (trybAuto == "")
                         w.ShowDialog();
+                    w.Dispose();
 
                     SqlConnection con = new SqlConnection(ZrobTestConnString());
                     con.Open();
@@ -352,9 +355,10 @@ namespace program
                 btWyslijSMS.Text = wyslano + "/" + dgvWiadomosciSMS.Rows.Count;
                 this.Refresh();
                 w.lb1.Text = wyslano.ToString();
-                w.lb2.Text = dgvWiadomosci.Rows.Count.ToString();
+                w.lb2.Text = dgvWiadomosciSMS.Rows.Count.ToString();
                 if (trybAuto == "")
                     w.ShowDialog();
+                w.Dispose();
 
                 SqlConnection con = new SqlConnection(ZrobTestConnString());
                 con.Open();
@@ -492,9 +496,10 @@ namespace program
                 btWyslijSMS.Text = wyslano + "/" + dgvWiadomosciSMS.Rows.Count;
                 this.Refresh();
                 w.lb1.Text = wyslano.ToString();
-                w.lb2.Text = dgvWiadomosci.Rows.Count.ToString();
+                w.lb2.Text = dgvWiadomosciSMS.Rows.Count.ToString();
                 if (trybAuto == "")
                     w.ShowDialog();
+                w.Dispose();
                 SqlConnection con = new SqlConnection(ZrobTestConnString());
                 con.Open();
                 DateTime datasms = DateTime.Now;
@@ -597,6 +602,8 @@ namespace program
                         client.EnableSsl = true;
                 }
                 client.Send(message);
+                message.Dispose();
+                client.Dispose();
 
                 wyslano++;
                 var w = new postep();
@@ -607,6 +614,7 @@ namespace program
                 w.lb2.Text = dgvWiadomosci.Rows.Count.ToString();
                 if (trybAuto == "")
                     w.ShowDialog();
+                w.Dispose();
                 SqlConnection con = new SqlConnection(ZrobTestConnString());
                 con.Open();
                 string zapisz = "  update  [nex_email_wiadomosci] set   [wia_status] ='W',[wia_dataWyslania]=@data,[wia_IloscProb] = [wia_IloscProb]+1 where wia_id=@wia_id";

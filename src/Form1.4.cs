@@ -135,7 +135,10 @@ namespace program
                     wyslijAcomNexNow(adresIpSmartfona, Convert.ToInt32(port),
                         textTelSMS.Text, "Wiadomość testowa NewsNEX");
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
 
 
@@ -187,9 +190,9 @@ namespace program
                 for (int probaWyslaniaWiadaomosci = 0; probaWyslaniaWiadaomosci < 10; probaWyslaniaWiadaomosci++)
                 {
                     Refresh();
+                    TcpClient polaczenie = new TcpClient();
                     try
                     {
-                        TcpClient polaczenie = new TcpClient();
                         polaczenie.ReceiveTimeout = 10000;
                         polaczenie.Connect(adresIpSmartfona, port);
                         Stream stream = polaczenie.GetStream();
@@ -215,6 +218,7 @@ namespace program
                     }
                     catch
                     {
+                        polaczenie.Close();
                         System.Threading.Thread.Sleep(5 * 2000); // tu czeka w ms dlatego musi być 5 * 1000 lub wiecej
                     }
                 }
@@ -268,7 +272,7 @@ namespace program
                             else { sms = sms - 8; }//1071 - 1224 znaków
                         }
 
-                        wc.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                        wc.Credentials = new NetworkCredential(Properties.Settings.Default.loginFtpSmartfon, Properties.Settings.Default.hasloFtpSmartfon);
 
                         zapis(sms.ToString(), plikFtp);
                         wc.UploadFile("ftp://pliki.smshub.example/klienci/"+plikFtp, "STOR", System.IO.Path.GetTempPath() + plikFtp);
@@ -378,18 +382,20 @@ namespace program
             if (wybor=="email" || wybor=="sms")
             {
                 NowaWiadomosc nowaW = new NowaWiadomosc();
-                    nowaW.id = DateTime.Now.ToString("yyyyMMddHHmmssms");
+                    nowaW.id = DateTime.Now.ToString("yyyyMMddHHmmssfff");
                     nowaW.Text = "Nowa wiadomość zbiorcza: " + wybor;
                     nowaW.typ = wybor;
                     nowaW.polacz = ZrobTestConnString();
-                    var connection = new SqlConnection(ZrobTestConnString());
-                    connection.Open();
-                    string sql12 = @"INSERT INTO  [nex_email_szablony] ([sz_id] ,[sz_status],sz_typ ,[sz_priorytet] ,[sz_dni],sz_dniDO ,[sz_nazwa],sz_temat,[sz_wiadomosc],[sz_inne1] ,[sz_inne2] ,[sz_inne3] ,[sz_inne4]) VALUES(@id,'',@typ,'','','','','','','','','','' )";
-                    SqlCommand command12 = new SqlCommand(sql12, connection);
-                    command12.Parameters.AddWithValue("@id", nowaW.id);
-                    command12.Parameters.AddWithValue("@typ", wybor);
-                    command12.ExecuteNonQuery();
-                    connection.Close();
+                    using (var connection = new SqlConnection(ZrobTestConnString()))
+                    {
+                        connection.Open();
+                        string sql12 = @"INSERT INTO  [nex_email_szablony] ([sz_id] ,[sz_status],sz_typ ,[sz_priorytet] ,[sz_dni],sz_dniDO ,[sz_nazwa],sz_temat,[sz_wiadomosc],[sz_inne1] ,[sz_inne2] ,[sz_inne3] ,[sz_inne4]) VALUES(@id,'',@typ,'','','','','','','','','','' )";
+                        SqlCommand command12 = new SqlCommand(sql12, connection);
+                        command12.Parameters.AddWithValue("@id", nowaW.id);
+                        command12.Parameters.AddWithValue("@typ", wybor);
+                        command12.ExecuteNonQuery();
+                        connection.Close();
+                    }
                     nowaW.ShowDialog();
             }
             wiadomosci(WiadomosciFiltr);
@@ -546,6 +552,7 @@ namespace program
                     chSkype.Checked = false;
                     SqlConnection connw = new SqlConnection(ZrobTestConnString());
                     connw.Open();
+                    using (connw)
                     using (var datyW = new SqlDataAdapter("SELECT ID_FIRMY id,NAZWA nazwa FROM FIRMA  ", connw))
                     {
                         var tableW = new DataTable();
@@ -564,8 +571,9 @@ namespace program
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             Properties.Settings.Default.wspolpraca = cbWspolpraca.Text;
         }

@@ -300,13 +300,13 @@ namespace program
         private ToolTip toolTip1;
 
         /// <summary>
-        /// Show comes before the state change so a hidden form becomes visible again, yet it ends
-        /// up minimised rather than in the foreground.
+        /// Show comes before the state change so a hidden form becomes visible again, back in its
+        /// normal state.
         /// </summary>
         private void RestoreApplication()
         {
             this.Show();
-            this.WindowState = FormWindowState.Minimized;
+            this.WindowState = FormWindowState.Normal;
         }
 
     }

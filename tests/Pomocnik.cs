@@ -123,6 +123,14 @@ namespace program.Tests
             return wynik;
         }
 
+        /// <summary>Open client connections to the SQL Server stand-in (port 1433, 0599 in hex) on this machine.</summary>
+        public static int Polaczenia()
+        {
+            return new[] { "/proc/net/tcp", "/proc/net/tcp6" }.SelectMany(System.IO.File.ReadAllLines).Skip(1)
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Count(p => p[2].EndsWith(":0599") && p[3] == "01");
+        }
+
         public static List<string> Kolumna(DataGridView dgv, string kolumna)
         {
             return dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[kolumna].Value.ToString()).ToList();

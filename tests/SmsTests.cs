@@ -129,6 +129,13 @@ namespace program.Tests
             Assert.AreEqual("N", T.Sql(baza, "select hs_status from nex_wyp_harmonogramSMS where hs_id=1").Rows[0][0]);
             T.Wywolaj(f, "liKupSMS2_LinkClicked");
             Assert.AreEqual("Stan konta SMS. Pozostało: 499", T.Komunikaty.Last());
+
+            Properties.Settings.Default["hasloFtp"] = "inne";
+            T.Sql(baza, "update nex_wyp_harmonogramSMS set hs_telefon='501234567' where hs_id=1");
+            T.Wywolaj(f, "button11_Click");
+            T.Wywolaj(f, "btWyslijSMS_Click");
+            StringAssert.Contains("Błąd wysyłki SMS -plik", T.Pole<RichTextBox>(f, "rBlad").Text);
+            Assert.AreEqual("N", T.Sql(baza, "select hs_status from nex_wyp_harmonogramSMS where hs_id=1").Rows[0][0]);
         }
 
         [Test]

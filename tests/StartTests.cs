@@ -45,6 +45,22 @@ namespace program.Tests
         }
 
         [Test]
+        public void J1_RefreshedListsGiveTheirConnectionsBack()
+        {
+            T.Ustaw(T.Baza("gt"));
+            using (var f = T.Otworz())
+            {
+                foreach (string lista in new[] { "wiadomosci", "wiadomosciSMS", "btLista_Click" })
+                {
+                    int przed = T.Polaczenia();
+                    for (int i = 0; i < 10; i++)
+                        T.Wywolaj(f, lista, lista == "btLista_Click" ? new object[] { null, null } : new object[] { "nowe" });
+                    Assert.LessOrEqual(T.Polaczenia(), przed, lista);
+                }
+            }
+        }
+
+        [Test]
         public void J3_LicenceTakesDigitsOnly()
         {
             T.Ustaw("master");

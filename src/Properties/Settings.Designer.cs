@@ -289,5 +289,29 @@ namespace program.Properties {
             get { return ((int)(this["w"])); }
             set { this["w"] = value; }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FTP_USER")]
+        public string loginFtp {
+            get { return ((string)(this["loginFtp"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FTP_PASSWORD")]
+        public string hasloFtp {
+            get { return ((string)(this["hasloFtp"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FTP_USER_PLACEHOLDER")]
+        public string loginFtpSmartfon {
+            get { return ((string)(this["loginFtpSmartfon"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FTP_PASSWORD_PLACEHOLDER")]
+        public string hasloFtpSmartfon {
+            get { return ((string)(this["hasloFtpSmartfon"])); }
+        }
     }
 }
