@@ -79,18 +79,7 @@ namespace program
 		{
 			ProcessStartInfo processStartInfo = new ProcessStartInfo();
 			processStartInfo.FileName = Application.StartupPath + "\\edit.exe";
-			string text = "\"" + this.polacz.ToString() + "\"";
-			text += " \"NowaWiadomosc\"";
-			string text2 = text;
-			text = string.Concat(new string[]
-			{
-				text2,
-				" \"",
-				this.id,
-				"\""
-			});
-			text += " \"email\"";
-			processStartInfo.Arguments = text;
+			processStartInfo.Arguments = "\"" + this.polacz + "\" \"NowaWiadomosc\" \"" + this.id + "\" \"email\"";
 			// WaitForExit keeps the form frozen, so the reread below always sees the editor's
 			// saved changes.
 			Process process = Process.Start(processStartInfo);
@@ -101,7 +90,7 @@ namespace program
 				SqlConnection sqlConnection = new SqlConnection(this.polacz);
 				sqlConnection.Open();
 				using (sqlConnection)
-				using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(selectCommandText.ToString(), sqlConnection))
+				using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(selectCommandText, sqlConnection))
 				{
 					DataTable dataTable = new DataTable();
 					// A timeout of 0 makes ADO.NET wait indefinitely for the query.
@@ -160,9 +149,8 @@ namespace program
 			// rows.
 			if (kontrahenci.wykonano)
 			{
-				foreach (object obj in kontrahenci.dgvKontrahenci.Rows)
+				foreach (DataGridViewRow dataGridViewRow in kontrahenci.dgvKontrahenci.Rows)
 				{
-					DataGridViewRow dataGridViewRow = (DataGridViewRow)obj;
 					if (dataGridViewRow.Cells["Wybrane"].Value.ToString() == "True")
 					{
 						this.kh.Rows.Add(new object[]
@@ -187,9 +175,8 @@ namespace program
 		/// </summary>
 		private void kolorwanie()
 		{
-			foreach (object obj in this.dgvNaglowki.Rows)
+			foreach (DataGridViewRow dataGridViewRow in this.dgvNaglowki.Rows)
 			{
-				DataGridViewRow dataGridViewRow = (DataGridViewRow)obj;
 				try
 				{
 					if (dataGridViewRow.Cells["e-mail"].Value.ToString() == "Brak e-maila" || dataGridViewRow.Cells["E-mail"].Value.ToString() == "")
@@ -221,12 +208,9 @@ namespace program
 		{
 			if (this.textBox2.Text.Trim() == "" && this.textBox4.Text.Trim() == "")
 			{
-				int num = 0;
-				foreach (object obj in this.dgvNaglowki.Rows)
+				foreach (DataGridViewRow r in this.dgvNaglowki.Rows)
 				{
-					DataGridViewRow r = (DataGridViewRow)obj;
 					this.dodajWiadomoscKlient(r, "email");
-					num++;
 				}
 				return;
 			}
@@ -235,41 +219,28 @@ namespace program
 				MessageBox.Show("Podaj adres odbiorcy.");
 				return;
 			}
-			// num3 starts at 1 and is incremented before the test. With a maximum of 3, the first
-			// batch holds two addresses (num3 reaches 3) and later batches hold three (thresholds
+			// licznik starts at 1 and is incremented before the test. With a maximum of 3, the first
+			// batch holds two addresses (licznik reaches 3) and later batches hold three (thresholds
 			// 6, 9 and so on). With a maximum of 0, every address is its own batch.
-			int num2 = 1;
-			int num3 = 1;
-			string[] array = this.textBox4.Text.ToString().Trim().Split(new char[]
-			{
-				';'
-			});
-			foreach (string text in array)
+			int paczka = 1;
+			int licznik = 1;
+			foreach (string adres in this.textBox4.Text.Trim().Split(';'))
 			{
 				// A blank entry from ";;" or a trailing ";" adds an extra separator, which the
 				// Replace(";;", ";") calls collapse.
-				this.udw = this.udw + text + ";";
-				num3++;
-				decimal value = this.numericUpDown1.Value;
-				decimal num4 = (decimal)num3;
-				int num5 = num2;
-				if (num4 >= value * (decimal)num5)
+				this.udw = this.udw + adres + ";";
+				licznik++;
+				if (licznik >= this.numericUpDown1.Value * paczka)
 				{
-					this.dodajWiadomoscUDW(this.textBox2.Text.Trim().Replace(";;", ";").Replace("; ", ";").TrimEnd(new char[]
-					{
-						';'
-					}), "email", this.udw.Replace(";;", ";"));
+					this.dodajWiadomoscUDW(this.textBox2.Text.Trim().Replace(";;", ";").Replace("; ", ";").TrimEnd(';'), "email", this.udw.Replace(";;", ";"));
 					this.udw = "";
-					num2++;
+					paczka++;
 				}
 			}
 			// Leftover addresses are queued only if at least one contains "@".
 			if (this.udw.Replace(";;", ";").Contains("@"))
 			{
-				this.dodajWiadomoscUDW(this.textBox2.Text.Trim().Replace(";;", ";").Replace("; ", ";").TrimEnd(new char[]
-				{
-					';'
-				}), "email", this.udw.Replace(";;", ";"));
+				this.dodajWiadomoscUDW(this.textBox2.Text.Trim().Replace(";;", ";").Replace("; ", ";").TrimEnd(';'), "email", this.udw.Replace(";;", ";"));
 			}
 			this.udw = "";
 		}
@@ -283,43 +254,36 @@ namespace program
 		{
 			SqlConnection sqlConnection = new SqlConnection(this.polacz);
 			sqlConnection.Open();
-			DateTime now = DateTime.Now;
-			// The creation date is stored as text, for example 20240131.
-			string value = now.ToString("yyyyMMdd");
-			string text = "udw";
-			string text2 = "";
-			string text3 = "";
-			string text4 = odbiorca;
-			string text5 = "";
-			string text6 = "";
+			string tresc = "";
 			string cmdText = "";
 			if (this.typ == "email")
 			{
 				// The id is MAX(wia_id)+1, or 1 when the table is empty. The row starts with
 				// status 'N', no send date and zero attempts.
 				cmdText = "declare @id numeric set @id = (select ISNULL( MAX(wia_id)+1,1) from [nex_email_wiadomosci])   INSERT INTO [nex_email_wiadomosci] ([wia_id],wia_typ,[wia_status],[wia_dataUtworzenia],[wia_dataWyslania],[wia_IloscProb],[wia_nazwa],wia_miasto,wia_ulica,[wia_email],wia_tel,[wia_temat],[wia_wiadomosc],[wia_dokumenty],[wia_dozaplaty],[wia_inne1],[wia_inne2],[wia_inne3],[wia_inne4],wia_idWiadomosci,wia_udw)  VALUES (@id,@typ,'N',@data,null,0,@nazwa,@miasto,@ulica,@email,@tel,@temat ,@wiadomosc,'','','','','','',@idWiadomosci,@udw) ";
-				text6 = this.webBrowser1.DocumentText.ToString();
+				tresc = this.webBrowser1.DocumentText;
 			}
 			if (this.typ == "sms")
 			{
 				cmdText = "declare @id numeric set @id = (select ISNULL( MAX(wia_id)+1,1) from [nex_email_wiadomosci])   INSERT INTO [nex_email_wiadomosci] ([wia_id],wia_typ,[wia_status],[wia_dataUtworzenia],[wia_dataWyslania],[wia_IloscProb],[wia_nazwa],wia_miasto,wia_ulica,[wia_email],wia_tel,[wia_temat],[wia_wiadomosc],[wia_dokumenty],[wia_dozaplaty],[wia_inne1],[wia_inne2],[wia_inne3],[wia_inne4],wia_idWiadomosci)  VALUES (@id,@typ,'N',@data,null,0,@nazwa,@miasto,@ulica,@email,@tel,@temat ,@wiadomosc,'','','','','','',@idWiadomosci) ";
-				text6 = this.textBox5.Text.ToString();
+				tresc = this.textBox5.Text;
 			}
 			SqlCommand sqlCommand = new SqlCommand(cmdText, sqlConnection);
 			sqlCommand.Parameters.AddWithValue("@typ", "" + this.typ);
-			sqlCommand.Parameters.AddWithValue("@data", value);
-			sqlCommand.Parameters.AddWithValue("@nazwa", text);
-			sqlCommand.Parameters.AddWithValue("@miasto", text2);
-			sqlCommand.Parameters.AddWithValue("@ulica", text3);
-			sqlCommand.Parameters.AddWithValue("@email", "" + text4);
-			sqlCommand.Parameters.AddWithValue("@tel", text5);
+			// The creation date is stored as text, for example 20240131.
+			sqlCommand.Parameters.AddWithValue("@data", DateTime.Now.ToString("yyyyMMdd"));
+			sqlCommand.Parameters.AddWithValue("@nazwa", "udw");
+			sqlCommand.Parameters.AddWithValue("@miasto", "");
+			sqlCommand.Parameters.AddWithValue("@ulica", "");
+			sqlCommand.Parameters.AddWithValue("@email", "" + odbiorca);
+			sqlCommand.Parameters.AddWithValue("@tel", "");
 			sqlCommand.Parameters.AddWithValue("@temat", this.textBox1.Text.Trim());
-			sqlCommand.Parameters.AddWithValue("@wiadomosc", "" + text6);
+			sqlCommand.Parameters.AddWithValue("@wiadomosc", "" + tresc);
 			sqlCommand.Parameters.AddWithValue("@idWiadomosci", "" + Properties.Settings.Default.idWiadomosci);
 			sqlCommand.Parameters.AddWithValue("@udw", "" + udwMax);
 			sqlCommand.ExecuteNonQuery();
 			sqlConnection.Close();
-			base.Close();
+			this.Close();
 		}
 
 		/// <summary>
@@ -329,39 +293,32 @@ namespace program
 		{
 			SqlConnection sqlConnection = new SqlConnection(this.polacz);
 			sqlConnection.Open();
-			DateTime now = DateTime.Now;
-			string value = now.ToString("yyyyMMdd");
-			string text = r.Cells["Nazwa"].Value.ToString();
-			string text2 = r.Cells["miasto"].Value.ToString();
-			string text3 = r.Cells["ulica"].Value.ToString();
-			string text4 = r.Cells["e-mail"].Value.ToString();
-			string text5 = r.Cells["telefon"].Value.ToString();
-			string text6 = "";
+			string tresc = "";
 			string cmdText = "";
 			if (this.typ == "email")
 			{
 				cmdText = "declare @id numeric set @id = (select ISNULL( MAX(wia_id)+1,1) from [nex_email_wiadomosci])   INSERT INTO [nex_email_wiadomosci] ([wia_id],wia_typ,[wia_status],[wia_dataUtworzenia],[wia_dataWyslania],[wia_IloscProb],[wia_nazwa],wia_miasto,wia_ulica,[wia_email],wia_tel,[wia_temat],[wia_wiadomosc],[wia_dokumenty],[wia_dozaplaty],[wia_inne1],[wia_inne2],[wia_inne3],[wia_inne4],wia_idWiadomosci)  VALUES (@id,@typ,'N',@data,null,0,@nazwa,@miasto,@ulica,@email,@tel,@temat ,@wiadomosc,'','','','','','',@idWiadomosci) ";
-				text6 = this.webBrowser1.DocumentText.ToString();
+				tresc = this.webBrowser1.DocumentText;
 			}
 			if (this.typ == "sms")
 			{
 				cmdText = "declare @id numeric set @id = (select ISNULL( MAX(wia_id)+1,1) from [nex_email_wiadomosci])   INSERT INTO [nex_email_wiadomosci] ([wia_id],wia_typ,[wia_status],[wia_dataUtworzenia],[wia_dataWyslania],[wia_IloscProb],[wia_nazwa],wia_miasto,wia_ulica,[wia_email],wia_tel,[wia_temat],[wia_wiadomosc],[wia_dokumenty],[wia_dozaplaty],[wia_inne1],[wia_inne2],[wia_inne3],[wia_inne4],wia_idWiadomosci)  VALUES (@id,@typ,'N',@data,null,0,@nazwa,@miasto,@ulica,@email,@tel,@temat ,@wiadomosc,'','','','','','',@idWiadomosci) ";
-				text6 = this.textBox5.Text.ToString();
+				tresc = this.textBox5.Text;
 			}
 			SqlCommand sqlCommand = new SqlCommand(cmdText, sqlConnection);
 			sqlCommand.Parameters.AddWithValue("@typ", "" + this.typ);
-			sqlCommand.Parameters.AddWithValue("@data", value);
-			sqlCommand.Parameters.AddWithValue("@nazwa", text);
-			sqlCommand.Parameters.AddWithValue("@miasto", text2);
-			sqlCommand.Parameters.AddWithValue("@ulica", text3);
-			sqlCommand.Parameters.AddWithValue("@email", text4);
-			sqlCommand.Parameters.AddWithValue("@tel", text5);
+			sqlCommand.Parameters.AddWithValue("@data", DateTime.Now.ToString("yyyyMMdd"));
+			sqlCommand.Parameters.AddWithValue("@nazwa", r.Cells["Nazwa"].Value.ToString());
+			sqlCommand.Parameters.AddWithValue("@miasto", r.Cells["miasto"].Value.ToString());
+			sqlCommand.Parameters.AddWithValue("@ulica", r.Cells["ulica"].Value.ToString());
+			sqlCommand.Parameters.AddWithValue("@email", r.Cells["e-mail"].Value.ToString());
+			sqlCommand.Parameters.AddWithValue("@tel", r.Cells["telefon"].Value.ToString());
 			sqlCommand.Parameters.AddWithValue("@temat", this.textBox1.Text.Trim());
-			sqlCommand.Parameters.AddWithValue("@wiadomosc", "" + text6);
+			sqlCommand.Parameters.AddWithValue("@wiadomosc", "" + tresc);
 			sqlCommand.Parameters.AddWithValue("@idWiadomosci", "" + Properties.Settings.Default.idWiadomosci);
 			sqlCommand.ExecuteNonQuery();
 			sqlConnection.Close();
-			base.Close();
+			this.Close();
 		}
 
 		private void dgvNaglowki_Sorted(object sender, EventArgs e)
