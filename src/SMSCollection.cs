@@ -111,7 +111,7 @@ namespace program
             // Empty stored data gives an empty list instead of a parse error.
             if(!string.IsNullOrEmpty(xml))
             {
-                doc.LoadXml(ReadDataFile());
+                doc.LoadXml(xml);
             }
             else
             {

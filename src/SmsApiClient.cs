@@ -152,8 +152,8 @@ namespace program
             // The comparison ignores case, and any text not listed maps to Errored.
             switch(statusString.ToLower())
             {
-                case "errored": return MessageStateEnum.Errored;
-                case "queued":
+                case MessageState.ERRORED: return MessageStateEnum.Errored;
+                case MessageState.QUEUED:
                 case "queried": return MessageStateEnum.Queried;
                 case "sent": return MessageStateEnum.Sent;
             }
@@ -188,11 +188,11 @@ namespace program
                 {
                     // Only "queued" and "errored" change IsSent. Any other status leaves it as it
                     // was.
-                    if (messageNode["status"].InnerText == "queued")
+                    if (messageNode["status"].InnerText == MessageState.QUEUED)
                     {
                         sentMessages[key].IsSent = true;
                     }
-                    else if (messageNode["status"].InnerText == "errored")
+                    else if (messageNode["status"].InnerText == MessageState.ERRORED)
                     {
                         sentMessages[key].IsSent = false;
                     }
@@ -224,7 +224,7 @@ namespace program
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(response);
             // An error-response element anywhere in the reply marks the whole send as failed.
-            return doc.DocumentElement.SelectSingleNode("//error-response") != null ? true : false;
+            return doc.DocumentElement.SelectSingleNode("//error-response") != null;
         }
 
         private List<SMSItem> ProcessError(string response, Dictionary<string, SMSItem> sentMessages)
@@ -299,7 +299,6 @@ namespace program
             HttpWebResponse resp = (HttpWebResponse)request.GetResponse();
             using (Stream str = resp.GetResponseStream())
             {
-                string tempString = null;
                 int count = 0;
                 byte[] buffer = new byte[8192];
                 char[] chars = new char[8192];
@@ -312,8 +311,7 @@ namespace program
                     {
                         // The decoder keeps a UTF-8 character split at a buffer edge until the
                         // rest of its bytes arrive.
-                        tempString = new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
-                        sb.Append(tempString);
+                        sb.Append(new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0)));
                     }
                 }
                 while (count > 0); // any more data to read?
@@ -347,7 +345,6 @@ namespace program
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             using (Stream str = response.GetResponseStream())
             {
-                string tempString = null;
                 int count = 0;
                 byte[] buffer = new byte[8192];
                 char[] chars = new char[8192];
@@ -357,8 +354,7 @@ namespace program
                     count = str.Read(buffer, 0, buffer.Length);
                     if (count != 0)
                     {
-                        tempString = new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
-                        sb.Append(tempString);
+                        sb.Append(new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0)));
                     }
                 }
                 while (count > 0);
