@@ -80,7 +80,7 @@ namespace program
                     SMSFactory ft = new SMSFactory(client);
 
                     ft.ActionSend().SetText("Test wiadomości SMS wezwań do zapłaty www.smshub.example")
-                                    .SetTo(textTelSMS.Text.ToString().Replace("-", "").Replace(" ", ""))
+                                    .SetTo(textTelSMS.Text.Replace("-", "").Replace(" ", ""))
                                     .SetSender(Properties.Settings.Default.ECOsms)
                                     .Execute();
 

@@ -317,7 +317,7 @@ namespace program
             // with the box disabled shows nothing.
             if (checktest.Checked & checktest.Enabled == true)
             {
-                MessageBox.Show("Poczta zostanie wysłana tylko do nadawcy na email: " + txtemail.Text.ToString());
+                MessageBox.Show("Poczta zostanie wysłana tylko do nadawcy na email: " + txtemail.Text);
             }
             if (checktest.Checked == false & checktest.Enabled == true)
             {
@@ -438,7 +438,7 @@ namespace program
                 SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                 conn3.Open();
                 using (conn3)
-                using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL9.ToString(), conn3))
+                using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL9, conn3))
                 {
                     DataTable ds9 = new DataTable();
                     // A timeout of 0 means the query may run without a time limit.
@@ -516,7 +516,7 @@ namespace program
                     SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                     conn3.Open();
                     using (conn3)
-                    using (SqlDataAdapter sqlda3 = new SqlDataAdapter(zapytanie.ToString(), conn3))
+                    using (SqlDataAdapter sqlda3 = new SqlDataAdapter(zapytanie, conn3))
                 {
                     DataTable ds3 = new DataTable();
                     sqlda3.SelectCommand.CommandTimeout = 0;
@@ -651,7 +651,7 @@ email+"  [E-mail]  ,case when len(adr__ewid.adr_Telefon)<9 then 'Brak lub zły t
                 SqlConnection conn3 = new SqlConnection(ZrobTestConnString());
                 conn3.Open();
                 using (conn3)
-                using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL3.ToString(), conn3))
+                using (SqlDataAdapter sqlda3 = new SqlDataAdapter(SQL3, conn3))
                 {
                     // The field is replaced on every run, so other code reading naglowkiTabela
                     // sees only the latest list.

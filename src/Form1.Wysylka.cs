@@ -45,7 +45,7 @@ namespace program
                 message.Subject = "Wiadomość testowa wezwań do zapłaty";
                 message.IsBodyHtml = true;
                 message.Body = "Wiadomość testowa wezwań do zapłaty";
-                client = new System.Net.Mail.SmtpClient(serwer, (int)port);
+                client = new System.Net.Mail.SmtpClient(serwer, port);
 
                 if (wymaga)
                 {
@@ -171,7 +171,7 @@ namespace program
             {
                 toolTip1.ToolTipTitle = "SMS";
                 toolTip1.ToolTipIcon = ToolTipIcon.Info;
-                toolTip1.Show("Zły numer telefonu, to nie jest telefon komórkowy: " + nrTel, label40, (int)label40.Width, 0, 3000);
+                toolTip1.Show("Zły numer telefonu, to nie jest telefon komórkowy: " + nrTel, label40, label40.Width, 0, 3000);
                 rBlad.Text += "Zły numer telefonu , to nie jest telefon komórkowy: " + nrTel + "\r\n";
                 return;
             }
@@ -307,7 +307,7 @@ namespace program
 
                 toolTip1.ToolTipTitle = "Błąd SMS";
                 toolTip1.ToolTipIcon = ToolTipIcon.Info;
-                toolTip1.Show("Błąd wysyłki SMS -plik: " + nazwaPliku + "\r\n" + ex.Message, label40, (int)label40.Width, 0, 1000);
+                toolTip1.Show("Błąd wysyłki SMS -plik: " + nazwaPliku + "\r\n" + ex.Message, label40, label40.Width, 0, 1000);
 
 
                 SqlConnection cons = new SqlConnection(ZrobTestConnString());
@@ -345,8 +345,8 @@ namespace program
                 client.SetPasswordRAW(textHasloSMS.Text);
                 var service = new SMSApi.Api.SMSFactory(client);
                 service.ActionSend().
-                        SetText(tresc.ToString()).
-                   SetTo(nrTel.ToString().Replace("-", "").Replace(" ", "")).
+                        SetText(tresc).
+                   SetTo(nrTel.Replace("-", "").Replace(" ", "")).
                         SetSender(textECOsms.Text).
                         Execute();
                 wyslano++;
@@ -413,7 +413,7 @@ namespace program
 
                     toolTip1.ToolTipTitle = "Błąd SMS";
                     toolTip1.ToolTipIcon = ToolTipIcon.Info;
-                    toolTip1.Show("Błąd wysyłki SMS - API zapisany w zakładce błąd ", label40, (int)label40.Width, 0, 1000);
+                    toolTip1.Show("Błąd wysyłki SMS - API zapisany w zakładce błąd ", label40, label40.Width, 0, 1000);
                 }
 
             }
@@ -452,12 +452,12 @@ namespace program
                 Message = tresc,
                 Phone = nrTel
             };
-            if (Convert.ToInt16(_client.RetrieveLength(item.Message.ToString())) > 3)
+            if (Convert.ToInt16(_client.RetrieveLength(item.Message)) > 3)
             {
-                MessageBox.Show("Uwaga długość wiadomości wygenerowałaby " + _client.RetrieveLength(item.Message.ToString())
+                MessageBox.Show("Uwaga długość wiadomości wygenerowałaby " + _client.RetrieveLength(item.Message)
                     + " SMS,\r\n\r\n max długość może generować 3 sms proszę skrócić długość wiadomości i/lub pozbawiśc go polskich znaków\r\npolskie znaki generują dłuższe wiadomości\r\nwięcej info w zakładce Aktualności/Pakiety SMS lub na www.sklep.vendor.example zakładka Pakiety SMS" + "\r\n\r\n");
             }
-            if (stanKonta < Convert.ToInt16(_client.RetrieveLength(item.Message.ToString())))
+            if (stanKonta < Convert.ToInt16(_client.RetrieveLength(item.Message)))
             {
                 MessageBox.Show("Stan konta za mały do wysłania SMS\r\nZapraszamy na www.sklep.vendor.example menu Pakiety SMS\r\nlub tel.: 500 000 000", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
