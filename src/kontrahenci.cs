@@ -259,7 +259,7 @@ namespace program
 
                 // The adr_Id IS NULL test keeps partners that have no address row in the left
                 // join.
-                string s = 
+                string zapytanie = 
                     " SELECT CONVERT(bit, 0) AS Wybrane, KhEw.kh_Id id,KhEw.kh_Symbol Symbol,AdrEwid.adr_Id,AdrEwid.adr_NazwaPelna Nazwa,AdrEwid.adr_NIP NIP,AdrEwid.adr_Adres Ulica,AdrEwid.adr_Kod+' '+ AdrEwid.adr_Miejscowosc Miasto,AdrEwid.adr_Telefon Telefon,KhEw.kh_EMail [E-mail],KhEw.kh_Skype Skype,grupa.grk_Nazwa Grupa "+
                     " FROM kh__Kontrahent AS KhEw"+
                     " LEFT JOIN adr__Ewid AS AdrEwid  ON KhEw.kh_Id=AdrEwid.adr_IdObiektu"+
@@ -281,7 +281,7 @@ namespace program
                 {
                       // DISTINCT is needed because the contacts join can return up to two rows per
                       // partner (kinds 3 and 6), and no column from that join is selected.
-                      s = "SELECT distinct "+
+                      zapytanie = "SELECT distinct "+
                     "CONVERT(bit, 0) AS Wybrane,podm.Id,podm.Sygnatura_PelnaSygnatura Symbol, '' adr_id,firmy.Nazwa Nazwa,podm.NIPSformatowany NIP  "+
                     ",szczegoly.Ulica+' '+szczegoly.NrDomu+ CASE WHEN szczegoly.NrLokalu <> '' THEN '/'+szczegoly.NrLokalu else '' end Ulica "+
                     " ,szczegoly.KodPocztowy +' '+szczegoly.Miejscowosc Miasto "+
@@ -304,7 +304,7 @@ namespace program
                 {
                     // Phone numbers shorter than 9 characters, for example "12345678", are shown
                     // as "Brak lub zły tel.", which the highlight loop below colours.
-                    s =    " SELECT CONVERT(bit, 0) AS Wybrane,kh.id_kontrahenta id,kh.nazwa Symbol,'' adr_id, nazwa_pelna Nazwa,kh.NIP NIP,kh.ulica_lokal Ulica,kh.kod_pocztowy+' '+kh.miejscowosc Miasto  "+
+                    zapytanie =    " SELECT CONVERT(bit, 0) AS Wybrane,kh.id_kontrahenta id,kh.nazwa Symbol,'' adr_id, nazwa_pelna Nazwa,kh.NIP NIP,kh.ulica_lokal Ulica,kh.kod_pocztowy+' '+kh.miejscowosc Miasto  "+
                            ",case when len(isnull(prac.tel_kom,''))<9 then 'Brak lub zły tel.' else prac.tel_kom end  Telefon  " +
                            ",case when isnull(prac.e_mail,'')='' then 'Brak e-maila' else prac.e_mail end  [E-mail] "+
                            ",'' Skype,gr.NAZWA Grupa  " +
@@ -320,13 +320,13 @@ namespace program
                     {
                         // Every occurrence is replaced, so both the empty test and the shown value
                         // switch to the partner's own e-mail column.
-                        s = s.Replace("prac.e_mail", "kh.ADRES_EMAIL");
+                        zapytanie = zapytanie.Replace("prac.e_mail", "kh.ADRES_EMAIL");
                     }
                 }
 
                 if (program.Properties.Settings.Default.wspolpraca == "CDN Optima") 
                 {
-                        s = "select CONVERT(bit, 0) AS Wybrane " +
+                        zapytanie = "select CONVERT(bit, 0) AS Wybrane " +
                           " ,Knt_KntId id" +
                           ",Knt_Kod Symbol" +
                           ",'' adr_id" +
@@ -344,7 +344,7 @@ namespace program
 
                 if (program.Properties.Settings.Default.wspolpraca == "Tryb samodzielny VeldaniaNEX") 
                 {
-                    s = " SELECT CONVERT(bit, 0) Wybrane, kh_id id,kh_symbol Symbol, kh_id adr_id,kh_nazwapelna Nazwa,kh_nip NIP,kh_ulica + ' '+kh_nrdomu+ case when kh_nrlokalu='' then '' else  '/'+kh_nrlokalu end Ulica ,kh_kod+' '+kh_miasto Miasto, kh_telefon Telefon,kh_email [E-mail],''Skype,''Grupa "+
+                    zapytanie = " SELECT CONVERT(bit, 0) Wybrane, kh_id id,kh_symbol Symbol, kh_id adr_id,kh_nazwapelna Nazwa,kh_nip NIP,kh_ulica + ' '+kh_nrdomu+ case when kh_nrlokalu='' then '' else  '/'+kh_nrlokalu end Ulica ,kh_kod+' '+kh_miasto Miasto, kh_telefon Telefon,kh_email [E-mail],''Skype,''Grupa "+
                         " from nex_wyp__kontrahenci "+
                         " where kh_id not in(0,5000,4900) " +
                         parGrupa + parCecha + parPole1 + " and kh_nazwa +kh_symbol+kh_nip+kh_telefon+kh_email like '%' + @szukaj + '%' " +
@@ -353,7 +353,7 @@ namespace program
 
                 
 
-                using (SqlDataAdapter cmd = new SqlDataAdapter(s.ToString(), cnn))
+                using (SqlDataAdapter cmd = new SqlDataAdapter(zapytanie, cnn))
                 {
                     // Spaces in the search text become SQL wildcards, so "jan kow" is sent as
                     // "jan%kow" and the query's LIKE '%jan%kow%' matches both words in that order
