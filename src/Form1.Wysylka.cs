@@ -20,7 +20,7 @@ namespace program
         {
             try
             {
-                System.Net.Mail.MailAddress addressForm;
+                System.Net.Mail.MailAddress addressFrom;
                 System.Net.Mail.MailMessage message;
                 System.Net.Mail.SmtpClient client;
                 // Specify the message content.
@@ -35,10 +35,10 @@ namespace program
 
 
 
-                addressForm = new System.Net.Mail.MailAddress(email, nazwa);
+                addressFrom = new System.Net.Mail.MailAddress(email, nazwa);
 
                 message = new System.Net.Mail.MailMessage();
-                message.From = addressForm;
+                message.From = addressFrom;
                 message.To.Add(txtemail.Text);
                 if (!checktest.Checked)
                     message.Bcc.Add("kopia@vendor.example");

@@ -119,10 +119,10 @@ namespace program
             }
             XmlNodeList nodes = doc.DocumentElement.SelectNodes("disposition");
             List<int> dispositionIds = new List<int>();
-            foreach(XmlNode nodeId in nodes)
+            foreach(XmlNode disposition in nodes)
             {
                 // Every disposition needs a numeric id child, because int.Parse throws otherwise.
-                dispositionIds.Add(int.Parse(nodeId["id"].InnerText));
+                dispositionIds.Add(int.Parse(disposition["id"].InnerText));
             }
 
             return dispositionIds;
